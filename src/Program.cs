@@ -21,9 +21,9 @@ namespace PrintMatchMaking
             List<Minutia> minutae2 = matchingSDK.ExtractMinutaeFromFingerprint(image2);
             // The first image's triplets go first and the second image's second, since
             // MatchLantentPrint takes them in that order.
-            MtripletsFeature mTripletsFeatures = matchingSDK.BuildMtripletsFeature(minutae1);
-            MtripletsFeature tTripletsFeatures = matchingSDK.BuildMtripletsFeature(minutae2);
-            var result = matchingSDK.MatchLantentPrint(mTripletsFeatures, tTripletsFeatures);
+            MtripletsFeature latentTripletsFeatures = matchingSDK.BuildMtripletsFeature(minutae1);
+            MtripletsFeature templateTripletsFeatures = matchingSDK.BuildMtripletsFeature(minutae2);
+            var result = matchingSDK.MatchLantentPrint(latentTripletsFeatures, templateTripletsFeatures);
             
             // The result is written as one JSON line on standard output.
             string response = JsonConvert.SerializeObject(result);
